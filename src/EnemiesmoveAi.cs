@@ -64,7 +64,7 @@ public class EnemiesmoveAi : MonoBehaviour {
 				left=true;
 				break;
 			case 1:
-				left=true;
+				right=true;
 				break;
 			}
 		}	
@@ -97,5 +97,6 @@ public class EnemiesmoveAi : MonoBehaviour {
 	}
 	public void checkfire(){
 		isfire=true;
+		PlayerHealthScript.isfire=true;
 	}
 }

@@ -21,6 +21,11 @@ public class Shoot : MonoBehaviour {
 			{
 				// Spawns at this object's position and rotation.
 				Rigidbody rocketClone =  Instantiate(projectile, transform.position, transform.rotation) as Rigidbody;
+				// The shot alerts every enemy, and they fire back.
+				foreach (EnemiesmoveAi enemy in FindObjectsOfType(typeof(EnemiesmoveAi)))
+				{
+					enemy.checkfire();
+				}
 			}
 			
 		}
