@@ -126,6 +126,7 @@ static class Scenes
 		timer.timetext = Obj("timer", null, 0, 5).AddComponent<TextMesh>();
 		foreach (GameObject g in new[] { scope, blood, loading }) g.SetActive(false);
 
+		Obj("terrain", null, 0, -1000, 500).AddComponent<BoxCollider>().size = new Vector3(2000, 200, 2);
 		RandomEniemiesCreate spawner = Obj("enemies", null, 0, -1000, 60).AddComponent<RandomEniemiesCreate>();
 		spawner.enemy = enemy;
 		spawner.positions = new Transform[12];

@@ -11,7 +11,7 @@ public class AS_ActionCamera : MonoBehaviour
 	public GameObject ObjectLookAt, ObjectFollowing;
 	public float Length = 3, LengthOffset;
 	// Per real second: how fast a smooth move closes in, and how fast Slowmotion eases the scale.
-	public float Smoothness = 5, EaseSpeed = 2;
+	const float Smoothness = 5, EaseSpeed = 2;
 	// The scale that Slowmotion eases toward.
 	public float TargetScale = 1;
 	float scale = 1, slowTime, actionTime;

@@ -62,7 +62,8 @@ public class GAMEStates : MonoBehaviour {
 			}
 
 		}
-		if(LevelsScript.totalEnemies <= killedEnimies)
+		// Once finished, the level is not finished again each time the counter returns to 0.
+		if(LevelsScript.totalEnemies <= killedEnimies && !iscom)
 		{
 			isfinish();
 		}

@@ -7,7 +7,7 @@ namespace UnityEngine
 	public struct Vector3
 	{
 		public float x, y, z;
-		public static readonly Vector3 zero = new Vector3(0, 0, 0), one = new Vector3(1, 1, 1), forward = new Vector3(0, 0, 1);
+		public static readonly Vector3 one = new Vector3(1, 1, 1), forward = new Vector3(0, 0, 1);
 
 		public Vector3 (float x, float y, float z)
 		{
@@ -22,9 +22,7 @@ namespace UnityEngine
 
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator - (Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
 		public static Vector3 operator * (Vector3 a, float f) { return new Vector3(a.x * f, a.y * f, a.z * f); }
-		public static Vector3 operator * (float f, Vector3 a) { return a * f; }
 		public static Vector3 operator / (Vector3 a, float f) { return new Vector3(a.x / f, a.y / f, a.z / f); }
 
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { return a + (b - a) * Math.Clamp(t, 0, 1); }

@@ -30,7 +30,8 @@ static class Game
 	}
 
 	/// <summary>
-	/// Walks the menus into a mission's level with the given saved progress.
+	/// Walks the menus into a mission's level with the given saved progress; level 0 stays on the
+	/// levels screen.
 	/// </summary>
 	public static void Play (int mission, int level, int opl = 0, int opmission = 0, string preset = "AS_ActionPreset")
 	{
