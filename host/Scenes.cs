@@ -172,17 +172,16 @@ static class Scenes
 		return g;
 	}
 
-	static GameObject Panel (string name, GameObject parent)
+	static GameObject Panel (string name, GameObject parent, float x = 0, float y = 0)
 	{
-		GameObject g = Obj(name, parent);
+		GameObject g = Obj(name, parent, x, y);
 		g.AddComponent<SpriteRenderer>();
 		return g;
 	}
 
 	static GameObject Button (string name, GameObject parent, float x, float y)
 	{
-		GameObject g = Panel(name, parent);
-		g.transform.position = new Vector3(x, y, 10);
+		GameObject g = Panel(name, parent, x, y);
 		g.AddComponent<BoxCollider>().size = new Vector3(2, 1, 1);
 		return g;
 	}

@@ -92,14 +92,22 @@ namespace UnityEngine
 			foreach (Transform c in g.transform.children.ToArray()) Remove(c.gameObject);
 		}
 
+		/// <summary>
+		/// The components of the active objects.
+		/// </summary>
+		internal static IEnumerable<Component> Active ()
+		{
+			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components);
+		}
+
 		internal static List<BoxCollider> Boxes ()
 		{
-			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<BoxCollider>()).Where(b => b.enabled).ToList();
+			return Active().OfType<BoxCollider>().Where(b => b.enabled).ToList();
 		}
 
 		static List<MonoBehaviour> Scripts (bool started)
 		{
-			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(s => s.enabled && s.started == started).ToList();
+			return Active().OfType<MonoBehaviour>().Where(s => s.enabled && s.started == started).ToList();
 		}
 
 		static void Send (Component c, string message, object arg)

@@ -43,7 +43,7 @@ namespace UnityEngine
 
 		public static Object[] FindObjectsOfType (Type type)
 		{
-			return Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
+			return Engine.Active().Where(type.IsInstanceOfType).ToArray();
 		}
 
 		public static Object FindObjectOfType (Type type)
