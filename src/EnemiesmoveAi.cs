@@ -33,10 +33,11 @@ public class EnemiesmoveAi : MonoBehaviour {
 		}
 		if (health <= 0) {
 			
-			// isdead makes the kill count, effects and 10-second destroy happen once; sinking
-			// continues every frame.
+			// isdead makes the kill count, effects, end of firing and 10-second destroy happen once;
+			// sinking continues every frame.
 			if (!isdead) {
 				isdead = true;
+				isfire = false;
 				GAMEStates.killedEnimies+=1;
 				this.transform.FindChild ("blast").gameObject.SetActive(true);
 				this.transform.FindChild ("MP2").gameObject.SetActive(false);

@@ -158,11 +158,14 @@ public class GAMEStates : MonoBehaviour {
 					PlayerPrefs.SetInt("opl",LevelsScript.totalEnemies-2+20);
 				}
 			}
-			// Clearing a 12-enemy level in mission 1 or 2 raises the unlocked mission count by one
-			// on every such clear.
+			// Clearing a 12-enemy level in mission 1 or 2 unlocks the next mission; a replay keeps
+			// the count.
 			if(LevelsScript.totalEnemies >=12 && MissionScript.mission <3 )
 			{
-				PlayerPrefs.SetInt("opmission",PlayerPrefs.GetInt("opmission")+1);
+				if(PlayerPrefs.GetInt("opmission")<MissionScript.mission)
+				{
+				PlayerPrefs.SetInt("opmission",MissionScript.mission);
+				}
 			}
 			counter1 =1;
 			iscom = true;

@@ -35,8 +35,11 @@ public class LevelTests
 		Assert.False(enemy.transform.FindChild("MP2").gameObject.activeSelf);
 		Assert.Contains("pitch 0.5", Game.output.ToString());
 		Assert.True(enemy.transform.position.y < y);
+		// The shot alerted all three enemies; only the two living ones fire on.
+		int missiles = Game.All<MoveScript>().Length;
 		Game.Run("wait 600");
 		Assert.True(enemy);
+		Assert.Equal(missiles + 12, Game.All<MoveScript>().Length);
 		Game.Run("wait 100");
 		Assert.False(enemy);
 	}
