@@ -21,7 +21,7 @@ public class EnemiesmoveAi : MonoBehaviour {
 		if (!GAMEStates.ispauseActive) {
 			if (isfire) {
 				if(firecooldown==0){
-					GameObject missileshot = (GameObject)Instantiate(missile,this.transform.position,this.transform.rotation);			
+					Instantiate(missile,this.transform.position,this.transform.rotation);			
 				}
 				firecooldown+=1;
 				// Counts frames, not seconds: one missile every 100 frames, the first on the frame

@@ -19,7 +19,7 @@ public class PlayerHealthScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		MonoBehaviour.print(isfire);
+		print(isfire);
 		if(!GAMEStates.ispauseActive)
 		{
 			if(isfire)

@@ -53,8 +53,7 @@ public class RandomEniemiesCreate : MonoBehaviour {
 			else if(oldpositions[i] ==-1)
 			{
 				oldpositions[i] = a;
-				GameObject t;
-				t = (GameObject)Instantiate(enemy,positions[a].position,Quaternion.identity);
+				GameObject t = (GameObject)Instantiate(enemy,positions[a].position,Quaternion.identity);
 				t.transform.parent = positions[a].parent;
 				break;
 			}

@@ -20,7 +20,7 @@ public class Shoot : MonoBehaviour {
 			if(hit.collider.name == "play")
 			{
 				// Spawns at this object's position and rotation.
-				Rigidbody rocketClone =  Instantiate(projectile, transform.position, transform.rotation) as Rigidbody;
+				Instantiate(projectile, transform.position, transform.rotation);
 				// The shot alerts every enemy, and they fire back.
 				foreach (EnemiesmoveAi enemy in FindObjectsOfType(typeof(EnemiesmoveAi)))
 				{
