@@ -45,10 +45,10 @@ public class EnemiesmoveAi : MonoBehaviour {
 			}
 			this.transform.Translate (0, -0.02f, 0);
 		}
-		var forward2 = this.transform.TransformDirection(new Vector3(0.0f,0.0f,1.0f));
-		Debug.DrawRay(transform.position,forward2,Color.red);
+		Vector3 forward = this.transform.TransformDirection(Vector3.forward);
+		Debug.DrawRay(transform.position,forward,Color.red);
 		// An obstacle within 60 units restarts the turn cycle, turning left.
-		if(Physics.Raycast(transform.position,forward2,out hit,60.0f)&& hit.collider != null)
+		if(Physics.Raycast(transform.position,forward,out hit,60.0f)&& hit.collider != null)
 		{
 			i=0;
 			left=true;

@@ -17,11 +17,11 @@ public class bulletScript : MonoBehaviour {
 		if(Physics.Raycast(transform.position, fwd, out hit, 1000)){
 			if(hit.collider.tag == "enemy")
 			{
-		transform.GetComponent<MeshRenderer>().material.color = new Color(1,0,0);
+		transform.GetComponent<MeshRenderer>().material.color = Color.red;
 			}
 			else
 			{
-				transform.GetComponent<MeshRenderer>().material.color = new Color(1,1,1);
+				transform.GetComponent<MeshRenderer>().material.color = Color.white;
 			}
 		}
 	}
