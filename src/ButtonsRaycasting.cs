@@ -68,13 +68,13 @@ public class ButtonsRaycasting : MonoBehaviour {
 		}
 	}
 
-	void ButtonSelector(string go, bool a)
+	void ButtonSelector(string go, bool pressed)
 	{
 		// The hit collider's name must match an object GameObject.Find can reach.
 		SpriteRenderer t = GameObject.Find(go).GetComponent<SpriteRenderer>();
 		if(t!=null)
 		{
-			if(a)
+			if(pressed)
 			{
 				t.color = Color.gray;
 			}

@@ -92,9 +92,9 @@ public class GAMEStates : MonoBehaviour {
 		}
 	}
 	
-	public void ispause(bool a)
+	public void ispause(bool paused)
 	{
-		if(a)
+		if(paused)
 		{
 			player.GetComponent<FPSInputController>().zoomout();
 			player.GetComponent<FPSInputController>().enabled = false;

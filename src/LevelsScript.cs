@@ -13,11 +13,11 @@ public class LevelsScript : MonoBehaviour {
 	
 	void Start () {
 		// A missing "opl" reads as 0, which still opens the first level.
-		int removec = PlayerPrefs.GetInt("opl");
+		int openlevel = PlayerPrefs.GetInt("opl");
 		
 		if(MissionScript.mission == 1)
 		{
-			for(int i=0;i<= removec && i<10;i++)
+			for(int i=0;i<= openlevel && i<10;i++)
 			{
 				levels[i].GetComponent<SpriteRenderer>().color = Color.white;
 				levels[i].GetComponent<BoxCollider>().enabled = true;
@@ -27,7 +27,7 @@ public class LevelsScript : MonoBehaviour {
 		{
 			// Mission 2's indices start at 10 in "opl". For example, opl 13 enables levels[0] to
 			// levels[3].
-			for(int i=10;i<= removec && i<20;i++)
+			for(int i=10;i<= openlevel && i<20;i++)
 			{
 				levels[i-10].GetComponent<SpriteRenderer>().color = Color.white;
 				levels[i-10].GetComponent<BoxCollider>().enabled = true;
@@ -37,7 +37,7 @@ public class LevelsScript : MonoBehaviour {
 		{
 			// GAMEStates writes mission 3 progress only below 12 enemies, so opl stays at most 29
 			// here, which is levels[9].
-			for(int i=20;i<= removec;i++)
+			for(int i=20;i<= openlevel;i++)
 			{
 				levels[i-20].GetComponent<SpriteRenderer>().color = Color.white;
 				levels[i-20].GetComponent<BoxCollider>().enabled = true;
@@ -133,11 +133,11 @@ public class LevelsScript : MonoBehaviour {
 		}
 	}
 	
-	void ButtonSelector(string go, bool a)
+	void ButtonSelector(string go, bool pressed)
 	{
 		// Every collider hit here must have a SpriteRenderer and a unique name.
 		SpriteRenderer t = GameObject.Find(go).GetComponent<SpriteRenderer>();
-		if(a)
+		if(pressed)
 		{
 			t.color = Color.gray;
 		}

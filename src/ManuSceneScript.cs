@@ -52,13 +52,13 @@ public class ManuSceneScript : MonoBehaviour {
 		}
 	}
 
-	void ButtonSelector(string go, bool a)
+	void ButtonSelector(string go, bool pressed)
 	{
 		// The tint applies only when the object found by the collider's name has a SpriteRenderer.
 		SpriteRenderer t = GameObject.Find(go).GetComponent<SpriteRenderer>();
 		if(t!=null)
 		{
-			if(a)
+			if(pressed)
 			{
 				t.color = Color.gray;
 			}

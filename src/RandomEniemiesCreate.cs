@@ -5,7 +5,7 @@ public class RandomEniemiesCreate : MonoBehaviour {
 	public	Transform[] positions;
 	public	GameObject enemy;
 	int [] oldpositions;
-	int a,j;
+	int spot,j;
 	// Use this for initialization
 	void Start () {
 		// Missions 1 and 2 take their spawn points from the first 12 children. Mission 3 keeps the
@@ -18,7 +18,7 @@ public class RandomEniemiesCreate : MonoBehaviour {
 				positions[i] = transform.GetChild(i);	
 			}
 		}
-		 a =0;
+		 spot =0;
 		oldpositions = new int[12];
 		for(int i=0;i<12;i++)
 		{
@@ -42,19 +42,19 @@ public class RandomEniemiesCreate : MonoBehaviour {
 	/// </summary>
 	void Randompos()
 	{
-		a = Random.Range(0,12);
+		spot = Random.Range(0,12);
 		for(int i=0;i<12;i++)
 		{
-			if(oldpositions[i] == a)
+			if(oldpositions[i] == spot)
 			{
 				Randompos();
 				break;
 			}
 			else if(oldpositions[i] ==-1)
 			{
-				oldpositions[i] = a;
-				GameObject t = (GameObject)Instantiate(enemy,positions[a].position,Quaternion.identity);
-				t.transform.parent = positions[a].parent;
+				oldpositions[i] = spot;
+				GameObject t = (GameObject)Instantiate(enemy,positions[spot].position,Quaternion.identity);
+				t.transform.parent = positions[spot].parent;
 				break;
 			}
 		}
